@@ -86,8 +86,9 @@ public class GameConstant : MonoBehaviour
 
 		/// <summary>
 		/// Refills carsprice on every call, which must happen before any price is read. First run
-		/// is detected by ISFirstTime reading 0. It seeds 300 coins, level 1 and four locked cars,
-		/// and after that it only reloads Coins. It never calls PlayerPrefs.Save itself.
+		/// is detected by ISFirstTime reading 0. It seeds 300 coins, level 1, four locked cars, the
+		/// default car stats and the garage, whose setters save them all; after that it only
+		/// reloads Coins.
 		/// </summary>
 		public static void DefaultPlayerProperties()
 		{
@@ -106,6 +107,8 @@ public class GameConstant : MonoBehaviour
 				PlayerPrefs.SetInt(GameConstant.Tags.Car2, 0);
 				PlayerPrefs.SetInt(GameConstant.Tags.Car3, 0);
 				PlayerPrefs.SetInt(GameConstant.Tags.Car4, 0);
+				GameConstant.PlayerCarProperties.SetDefaultCarProperties();
+				GameConstant.GarageProperties.SetGarageProperties();
 			}
 			else
 			{
@@ -263,30 +266,30 @@ public class GameConstant : MonoBehaviour
 					GameConstant.LevelProperties.setNoOfLaps(level);
 					break;
 				case 6:
-					Level5Properties();
+					Level6Properties();
 					GameConstant.LevelProperties.setNoOfOpponents(level);
 					GameConstant.LevelProperties.setLevelPrice();
 					GameConstant.LevelProperties.setNoOfLaps(level); break;
 				case 7:
-					Level5Properties();
+					Level7Properties();
 					GameConstant.LevelProperties.setNoOfOpponents(level);
 					GameConstant.LevelProperties.setLevelPrice();
 					GameConstant.LevelProperties.setNoOfLaps(level);
 					break;
 				case 8:
-					Level5Properties();
+					Level8Properties();
 					GameConstant.LevelProperties.setNoOfOpponents(level);
 					GameConstant.LevelProperties.setLevelPrice();
 					GameConstant.LevelProperties.setNoOfLaps(level);
 					break;
 				case 9:
-					Level5Properties();
+					Level9Properties();
 					GameConstant.LevelProperties.setNoOfOpponents(level);
 					GameConstant.LevelProperties.setLevelPrice();
 					GameConstant.LevelProperties.setNoOfLaps(level);
 					break;
 				case 10:
-					Level5Properties();
+					Level10Properties();
 					GameConstant.LevelProperties.setNoOfOpponents(level);
 					GameConstant.LevelProperties.setLevelPrice();
 					GameConstant.LevelProperties.setNoOfLaps(level);
@@ -318,7 +321,8 @@ public class GameConstant : MonoBehaviour
 
 		/// <summary>
 		/// Missing keys read as 0 and replace the field defaults, so SetDefaultCarProperties must
-		/// have run once for the stats to be non-zero.
+		/// have run once, as DefaultPlayerProperties does on a first run, for the stats to be
+		/// non-zero.
 		/// </summary>
 		public static void GetCarProperites()
 		{
@@ -404,7 +408,8 @@ public class GameConstant : MonoBehaviour
 		public static int brakeprice = 300;
 
 		/// <summary>
-		/// Missing keys read as 0, so SetGarageProperties must have stored the defaults first.
+		/// Missing keys read as 0, so SetGarageProperties must have stored the defaults first, as
+		/// DefaultPlayerProperties does on a first run.
 		/// </summary>
 		public static void Synchronize()
 		{
