@@ -61,10 +61,11 @@ public static class Program
 			Engine.Wait(double.Parse(words[1], CultureInfo.InvariantCulture));
 			return;
 		}
-		GameObject target = Find(words[words[0] == "show" ? 1 : 0]);
+		string name = words[0] == "show" ? words[1] : words[0];
+		GameObject target = Find(name);
 		if (target == null)
 		{
-			Console.WriteLine(words[words[0] == "show" ? 1 : 0] + ": no such object");
+			Console.WriteLine(name + ": no such object");
 		}
 		else if (words[0] == "show")
 		{
@@ -72,7 +73,7 @@ public static class Program
 		}
 		else if (!target.activeInHierarchy)
 		{
-			Console.WriteLine(words[0] + ": hidden");
+			Console.WriteLine(name + ": hidden");
 		}
 		else
 		{
