@@ -101,9 +101,15 @@ public abstract class GameTest
 		Play("MainMenu Main_Paly_BtnOnclick", "wait 0.3");
 	}
 
-	protected void ToRace()
+	protected void ToLoading()
 	{
 		Play("CarSelection Start_Btn", "LevelSelection OnLevelSelection 1", "LevelSelection OnSelectLevel",
-			"ModeSelection OnMasterRaceMode", "ModeSelection OnSelect", "wait 3");
+			"ModeSelection OnMasterRaceMode", "ModeSelection OnSelect");
+	}
+
+	protected void ToRace()
+	{
+		ToLoading();
+		Play("wait 3");
 	}
 }

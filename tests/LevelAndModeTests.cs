@@ -118,8 +118,7 @@ public class LevelAndModeTests : GameTest
 	public void LoadingBlinksAndLoadsTheRaceThreeSecondsAfterAConfirmedChoice()
 	{
 		ToCars();
-		Play("CarSelection Start_Btn", "LevelSelection OnLevelSelection 1", "LevelSelection OnSelectLevel",
-			"ModeSelection OnMasterRaceMode", "ModeSelection OnSelect");
+		ToLoading();
 		Color first = Find("LoadingText").GetComponent<Image>().color;
 		Play("wait 0.1");
 		Assert.NotEqual(first, Find("LoadingText").GetComponent<Image>().color);
