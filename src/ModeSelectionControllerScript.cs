@@ -124,6 +124,7 @@ public class ModeSelectionControllerScript : MonoBehaviour
 		else
 		{
 		    ModeSelection.SetActive(false);        
+		    GameConstant.LevelSelection=true;
 		    Loading.SetActive(true);
 		}
 

@@ -129,11 +129,10 @@ public class LevelAndModeTests : GameTest
 	}
 
 	[Fact]
-	public void LoadingWithoutAConfirmedChoiceOnlyBlinks()
+	public void MasterRaceChosenFromTheGarageLoadsTheRace()
 	{
 		ToCars();
-		Play("CarSelection OnGarageClick", "Garage OnGo", "ModeSelection OnMasterRaceMode", "ModeSelection OnSelect", "wait 5");
-		Assert.DoesNotContain("[scene] Race", Printed());
-		Assert.True(Shown("Loading"));
+		Play("CarSelection OnGarageClick", "Garage OnGo", "ModeSelection OnMasterRaceMode", "ModeSelection OnSelect", "wait 3");
+		Assert.Contains("[scene] Race loaded", Printed());
 	}
 }
