@@ -92,6 +92,8 @@ public class LevelAndModeTests : GameTest
 		Play("ModeSelection OnSelect");
 		Assert.True(Shown("Loading"));
 		Assert.False(Shown("ModeSelection"));
+		Play("wait 3");
+		Assert.Contains("[scene] Race loaded", Printed());
 	}
 
 	[Fact]
@@ -125,14 +127,6 @@ public class LevelAndModeTests : GameTest
 		Play("wait 2.88");
 		Assert.DoesNotContain("[scene] Race", Printed());
 		Play("wait 0.02");
-		Assert.Contains("[scene] Race loaded", Printed());
-	}
-
-	[Fact]
-	public void MasterRaceChosenFromTheGarageLoadsTheRace()
-	{
-		ToCars();
-		Play("CarSelection OnGarageClick", "Garage OnGo", "ModeSelection OnMasterRaceMode", "ModeSelection OnSelect", "wait 3");
 		Assert.Contains("[scene] Race loaded", Printed());
 	}
 }
