@@ -56,10 +56,10 @@ public class CarSelectionControllerScript : MonoBehaviour
 		Previous.SetActive(false);
 		// The saved upgrade stats must load before the labels read them. A key never saved reads
 		// as 0.
-		GameConstant.PlayerCarProperties.GetCarProperites();
+		GameConstant.PlayerCarProperties.GetCarProperties();
 		BoostText.text = GameConstant.PlayerCarProperties.Boost.ToString();
 		SpeedText.text = GameConstant.PlayerCarProperties.TopSpeed.ToString();
-		EngineTorque.text = GameConstant.PlayerCarProperties.EngineToruqe.ToString();
+		EngineTorque.text = GameConstant.PlayerCarProperties.EngineTorque.ToString();
 		Brake.text = GameConstant.PlayerCarProperties.Brake.ToString();
 		Nitrous.text = GameConstant.PlayerCarProperties.Nitrous.ToString();
 		SoundManager.GetComponent<SoundManagerScript>().SoundToPlay("SS");
@@ -180,8 +180,8 @@ public class CarSelectionControllerScript : MonoBehaviour
 		Next.SetActive(true);
 		Previous.SetActive(true);
 
-		// With TotaMaterial 5 the last car is index 4, and 5 - 4 = 1 hides Next.
-		if ((GameConstant.TotaMaterial - GameConstant.CarMaterial) == 1)
+		// With TotalMaterial 5 the last car is index 4, and 5 - 4 = 1 hides Next.
+		if ((GameConstant.TotalMaterial - GameConstant.CarMaterial) == 1)
 		{
 			Debug.Log("here");
 			Next.SetActive(false);
@@ -278,10 +278,10 @@ public class CarSelectionControllerScript : MonoBehaviour
 		Previous.SetActive(false);
 		Next.SetActive(false);
 
-		StartCoroutine(PreviuosCarDelay());
+		StartCoroutine(PreviousCarDelay());
 	}
 
-	IEnumerator PreviuosCarDelay()
+	IEnumerator PreviousCarDelay()
 	{
 		yield return new WaitForSeconds(0.5f);
 		Destroy(destroyCarParticles);
@@ -297,7 +297,7 @@ public class CarSelectionControllerScript : MonoBehaviour
 			Previous.SetActive(false);
 		}
 
-		if ((GameConstant.TotaMaterial - GameConstant.CarMaterial) > 1)
+		if ((GameConstant.TotalMaterial - GameConstant.CarMaterial) > 1)
 		{
 			Next.SetActive(true);
 		}

@@ -10,9 +10,9 @@ public class GameConstant : MonoBehaviour
 	public static int GameCar = 1;
 	public static int CarMaterial = 0;
 	/// <summary>
-	/// Number of cars in the browser, so the last index is TotaMaterial - 1.
+	/// Number of cars in the browser, so the last index is TotalMaterial - 1.
 	/// </summary>
-	public static int TotaMaterial = 5;
+	public static int TotalMaterial = 5;
 	public static int TotalLevels = 10;
 	public static int UnlockedLevels = 1;
 	public static int UnlockedCars = 0;
@@ -130,14 +130,14 @@ public class GameConstant : MonoBehaviour
 	public static class OpponentCarProperties
 	{
 		public static bool IsNitrous = false;
-		public static int EngineToruqe = 800;
+		public static int EngineTorque = 800;
 		public static int Brake = 2000;
 		public static int Boost = 100;
 		public static int TopSpeed = 150;
 
 		private static void DefaultProperties()
 		{
-			EngineToruqe = 1600;
+			EngineTorque = 1600;
 			Brake = 2000;
 			Boost = 100;
 			IsNitrous = false; ;
@@ -147,7 +147,7 @@ public class GameConstant : MonoBehaviour
 		private static void Level2Properties()
 		{
 			IsNitrous = false;
-			EngineToruqe = 2000;
+			EngineTorque = 2000;
 			Brake = 2200;
 			Boost = 250;
 			TopSpeed = 200;
@@ -155,7 +155,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level3Properties()
 		{
-			EngineToruqe = 2500;
+			EngineTorque = 2500;
 			Brake = 2400;
 			Boost = 350;
 			TopSpeed = 250;
@@ -164,7 +164,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level4Properties()
 		{
-			EngineToruqe = 3000;
+			EngineTorque = 3000;
 			Brake = 2400;
 			Boost = 500;
 			IsNitrous = true;
@@ -173,7 +173,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level5Properties()
 		{
-			EngineToruqe = 5000;
+			EngineTorque = 5000;
 			Brake = 2600;
 			Boost = 1000;
 			IsNitrous = true;
@@ -182,7 +182,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level6Properties()
 		{
-			EngineToruqe = 5000;
+			EngineTorque = 5000;
 			Brake = 3000;
 			Boost = 1100;
 			IsNitrous = true;
@@ -191,7 +191,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level7Properties()
 		{
-			EngineToruqe = 5000;
+			EngineTorque = 5000;
 			Brake = 3400;
 			Boost = 1200;
 			IsNitrous = true;
@@ -201,7 +201,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level8Properties()
 		{
-			EngineToruqe = 5000;
+			EngineTorque = 5000;
 			Brake = 3800;
 			Boost = 1300;
 			IsNitrous = true;
@@ -211,7 +211,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level9Properties()
 		{
-			EngineToruqe = 5000;
+			EngineTorque = 5000;
 			Brake = 4200;
 			Boost = 1500;
 			IsNitrous = true;
@@ -220,7 +220,7 @@ public class GameConstant : MonoBehaviour
 
 		private static void Level10Properties()
 		{
-			EngineToruqe = 5500;
+			EngineTorque = 5500;
 			Brake = 4000;
 			Boost = 1700;
 			IsNitrous = true;
@@ -300,7 +300,7 @@ public class GameConstant : MonoBehaviour
 	public static class PlayerCarProperties
 	{
 		public static int ee = 10;
-		public static int EngineToruqe = 800;
+		public static int EngineTorque = 800;
 		public static int Brake = 2000;
 		public static int Boost = 100;
 		public static int Nitrous = 20;
@@ -310,8 +310,8 @@ public class GameConstant : MonoBehaviour
 		public static void SetDefaultCarProperties()
 		{
 			Debug.Log("Engine Torque is");
-			Debug.Log(EngineToruqe);
-			PlayerPrefs.SetInt(GameConstant.Tags.EngineTorque, EngineToruqe);
+			Debug.Log(EngineTorque);
+			PlayerPrefs.SetInt(GameConstant.Tags.EngineTorque, EngineTorque);
 			PlayerPrefs.SetInt(GameConstant.Tags.Brake, Brake);
 			PlayerPrefs.SetInt(GameConstant.Tags.Boost, Boost);
 			PlayerPrefs.SetInt(GameConstant.Tags.Nitrous, Nitrous);
@@ -324,9 +324,9 @@ public class GameConstant : MonoBehaviour
 		/// have run once, as DefaultPlayerProperties does on a first run, for the stats to be
 		/// non-zero.
 		/// </summary>
-		public static void GetCarProperites()
+		public static void GetCarProperties()
 		{
-			EngineToruqe = PlayerPrefs.GetInt(GameConstant.Tags.EngineTorque);
+			EngineTorque = PlayerPrefs.GetInt(GameConstant.Tags.EngineTorque);
 			Brake = PlayerPrefs.GetInt(GameConstant.Tags.Brake);
 			Boost = PlayerPrefs.GetInt(GameConstant.Tags.Boost);
 			Nitrous = PlayerPrefs.GetInt(GameConstant.Tags.Nitrous);
@@ -359,14 +359,14 @@ public class GameConstant : MonoBehaviour
 
 		private static void UpgradeEngineTorque()
 		{
-			EngineToruqe = EngineToruqe + 400;
+			EngineTorque = EngineTorque + 400;
 		}
 
 
 		public static void UpgradeEngine()
 		{
 			UpgradeEngineTorque();
-			PlayerPrefs.SetInt(GameConstant.Tags.EngineTorque, EngineToruqe);
+			PlayerPrefs.SetInt(GameConstant.Tags.EngineTorque, EngineTorque);
 			PlayerPrefs.Save();
 		}
 

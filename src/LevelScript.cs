@@ -185,9 +185,9 @@ public class LevelScript : MonoBehaviour {
      /// <summary>
      /// A video closed early only hides the alert and grants nothing.
      /// </summary>
-     public void CloseRewaredVideo(bool watchCompeletly)
+     public void CloseRewaredVideo(bool watchedCompletely)
     {
-         if(!watchCompeletly)
+         if(!watchedCompletely)
          {          
            Debug.Log("close Video without watching Completly ");
            Alert.SetActive(false);

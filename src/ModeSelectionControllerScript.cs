@@ -134,10 +134,10 @@ public class ModeSelectionControllerScript : MonoBehaviour
     {
         SM.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
         // Reloads the player's car stats before the car selection panel is shown again.
-        GameConstant.PlayerCarProperties.GetCarProperites();
+        GameConstant.PlayerCarProperties.GetCarProperties();
         BoostText.text = GameConstant.PlayerCarProperties.Boost.ToString();
         SpeedText.text = GameConstant.PlayerCarProperties.TopSpeed.ToString();
-        EngineTorque.text = GameConstant.PlayerCarProperties.EngineToruqe.ToString();
+        EngineTorque.text = GameConstant.PlayerCarProperties.EngineTorque.ToString();
         Brake.text = GameConstant.PlayerCarProperties.Brake.ToString();
         Nitrous.text = GameConstant.PlayerCarProperties.Nitrous.ToString();
         MenuVehicles.SetActive(true);

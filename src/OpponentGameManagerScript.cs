@@ -26,7 +26,7 @@ public class OpponentGameManagerScript : MonoBehaviour {
             CC.boost = 1.0f * GameConstant.OpponentCarProperties.Boost;
             CC.brakeTorque = 1.0f * GameConstant.OpponentCarProperties.Brake;
             CC.topSpeed = 1.0f * GameConstant.OpponentCarProperties.TopSpeed;
-            CC.engineTorque = 1.0f * GameConstant.OpponentCarProperties.EngineToruqe;
+            CC.engineTorque = 1.0f * GameConstant.OpponentCarProperties.EngineTorque;
 			
        }
 

@@ -90,7 +90,7 @@ public class CarAndGarageTests : GameTest
 		Assert.Equal("2500", Label("Garage/Coins"));
 		Assert.Equal(new[] { "1000", "800", "1400" }, new[] { Label("SpeedPrice"), Label("NitrousPrice"), Label("EnginePrice") });
 		Assert.Equal(new[] { 0.5f, 0.5f, 0.5f }, new[] { Fill("SpeedTank"), Fill("NitrousTank"), Fill("EngineTank") });
-		Assert.Equal(new[] { 200, 135, 25, 1200 }, new[] { GameConstant.PlayerCarProperties.TopSpeed, GameConstant.PlayerCarProperties.Boost, GameConstant.PlayerCarProperties.Nitrous, GameConstant.PlayerCarProperties.EngineToruqe });
+		Assert.Equal(new[] { 200, 135, 25, 1200 }, new[] { GameConstant.PlayerCarProperties.TopSpeed, GameConstant.PlayerCarProperties.Boost, GameConstant.PlayerCarProperties.Nitrous, GameConstant.PlayerCarProperties.EngineTorque });
 		Assert.Equal(2500, PlayerPrefs.GetInt(GameConstant.Tags.Coins));
 
 		Play("Garage OnSpeedClick", "Garage OnSpeedClick");

@@ -46,21 +46,21 @@ public class GameConstantTests : GameTest
 		GameConstant.OpponentCarProperties.SynchronizeProperties(level);
 		Assert.Equal(opponents, GameConstant.LevelProperties.NoOfOpponents[level - 1]);
 		Assert.Equal(laps, GameConstant.LevelProperties.NoOfLaps[level - 1]);
-		Assert.Equal(new[] { engine, brake, boost, topSpeed }, new[] { GameConstant.OpponentCarProperties.EngineToruqe, GameConstant.OpponentCarProperties.Brake, GameConstant.OpponentCarProperties.Boost, GameConstant.OpponentCarProperties.TopSpeed });
+		Assert.Equal(new[] { engine, brake, boost, topSpeed }, new[] { GameConstant.OpponentCarProperties.EngineTorque, GameConstant.OpponentCarProperties.Brake, GameConstant.OpponentCarProperties.Boost, GameConstant.OpponentCarProperties.TopSpeed });
 	}
 
 	[Fact]
 	public void LevelOutsideTheTablesChangesNothing()
 	{
 		GameConstant.OpponentCarProperties.SynchronizeProperties(11);
-		Assert.Equal(800, GameConstant.OpponentCarProperties.EngineToruqe);
+		Assert.Equal(800, GameConstant.OpponentCarProperties.EngineTorque);
 		Assert.Equal(0, GameConstant.LevelProperties.LevelPrice[0]);
 	}
 
 	[Fact]
 	public void TankUpgradesAreSavedWithTheirStats()
 	{
-		GameConstant.PlayerCarProperties.GetCarProperites();
+		GameConstant.PlayerCarProperties.GetCarProperties();
 		GameConstant.GarageProperties.Synchronize();
 		GameConstant.GarageProperties.UpgradeSpeedTank();
 		GameConstant.GarageProperties.UpgradeNitrousTank();
