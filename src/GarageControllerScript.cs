@@ -96,7 +96,7 @@ public class GarageControllerScript : MonoBehaviour {
                 // Go stays hidden while any dialog is open. OnAlertOkay or OnFullDialog shows it
                 // again.
                 Go.SetActive(false);
-                AlertText.text = "You do not have enough money to install";
+                AlertText.text = GameConstant.Tags.Error_LessMoney;
                 AlertDialog.SetActive(true);
             }
         }
@@ -129,7 +129,7 @@ public class GarageControllerScript : MonoBehaviour {
             {
                 AlertBackground.SetActive(true);
                 Go.SetActive(false);
-                AlertText.text = "You do not have enough money to install";
+                AlertText.text = GameConstant.Tags.Error_LessMoney;
                 AlertDialog.SetActive(true);
             }
         }
@@ -159,7 +159,7 @@ public class GarageControllerScript : MonoBehaviour {
         else
         {
             Go.SetActive(false);
-            AlertText.text = "You do not have enough money to install";
+            AlertText.text = GameConstant.Tags.Error_LessMoney;
             AlertDialog.SetActive(true);
             AlertBackground.SetActive(true);
         }
@@ -189,7 +189,7 @@ public class GarageControllerScript : MonoBehaviour {
         {
             AlertBackground.SetActive(true);
             Go.SetActive(false);
-            AlertText.text = "You do not have enough money to install";
+            AlertText.text = GameConstant.Tags.Error_LessMoney;
             AlertDialog.SetActive(true);
         }
     }

@@ -56,7 +56,7 @@ public class LevelScript : MonoBehaviour {
         GameConstant.LevelSelection=true;        
         if (GameConstant.GameLevel>GameConstant.UnlockedLevels)
         {
-            AlertError.text="Sorry ! This Level is Locked";
+            AlertError.text=GameConstant.Tags.Error_LockedLevelSelected;
             Alert.SetActive(true);
             // The reward button appears only when a rewarded video is already loaded.
             if(Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
