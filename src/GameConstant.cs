@@ -537,13 +537,13 @@ public class GameConstant : MonoBehaviour
 		/// <summary>
 		/// Indexed by level - 1, so level 1 is index 0.
 		/// </summary>
-		public static int[] LevelPrice = new int[10];
-		public static int[] NoOfLaps = new int[10];
-		public static int[] NoOfOpponents = new int[10];
+		public static int[] LevelPrice = new int[TotalLevels];
+		public static int[] NoOfLaps = new int[TotalLevels];
+		public static int[] NoOfOpponents = new int[TotalLevels];
 
 		public static void setLevelPrice()
 		{
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < TotalLevels; i++)
 			{
 				// The price grows by 300 per level, so level 1 costs 300 and level 10 costs 3000.
 				LevelPrice[i] = (i + 1) * 300;

@@ -88,12 +88,11 @@ public class LevelScript : MonoBehaviour {
 		
 		// Page two is levels[5] to levels[9], so levels must hold at least ten entries.
 		int i=0;
-		int j=10;
 		for(i=0;i<5;i++)
 		{
 			levels[i].SetActive(false);
 		}
-		for(;i<j;i++)
+		for(;i<GameConstant.TotalLevels;i++)
 		{
 		   levels[i].SetActive(true);
 		}
@@ -106,12 +105,11 @@ public class LevelScript : MonoBehaviour {
 	   SM.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
 	   
 	   int i=0;
-		int j=10;
 		for(i=0;i<5;i++)
 		{
 			levels[i].SetActive(true);
 		}
-		for(;i<j;i++)
+		for(;i<GameConstant.TotalLevels;i++)
 		{
 		   levels[i].SetActive(false);
 		}
@@ -123,7 +121,7 @@ public class LevelScript : MonoBehaviour {
     {		        
 		Lock.SetActive(false);
 		// Starts on page one with the second five hidden.
-		for(int i=5;i<10;i++)
+		for(int i=5;i<GameConstant.TotalLevels;i++)
 		{
 			levels[i].SetActive(false);
 		}
