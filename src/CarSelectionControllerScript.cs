@@ -161,7 +161,7 @@ public class CarSelectionControllerScript : MonoBehaviour
 		SoundManager.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
 
 		// Particles appear on the incoming car at once, and the visible swap happens 0.5 s later.
-		destroyCarParticles = Instantiate(CarParticles, vehicles[GameConstant.CarMaterial].transform.position, Quaternion.identity) as GameObject;
+		destroyCarParticles = Instantiate(CarParticles, vehicles[GameConstant.CarMaterial].transform.position, Quaternion.identity);
 		// Both arrows stay hidden until the coroutine ends, so a second click cannot shift the
 		// index mid-swap.
 		Next.SetActive(false);
@@ -274,7 +274,7 @@ public class CarSelectionControllerScript : MonoBehaviour
 
 		SoundManager.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
 
-		destroyCarParticles = Instantiate(CarParticles, vehicles[GameConstant.CarMaterial].transform.position, Quaternion.identity) as GameObject;
+		destroyCarParticles = Instantiate(CarParticles, vehicles[GameConstant.CarMaterial].transform.position, Quaternion.identity);
 		Previous.SetActive(false);
 		Next.SetActive(false);
 

@@ -20,13 +20,13 @@ public class OpponentGameManagerScript : MonoBehaviour {
 
             Debug.Log(GameConstant.GameLevel);
 			// Stats come from GameLevel, so GameLevel must already hold the chosen level when this
-			// starts. The 1.0f factor turns each value into a float.
+			// starts.
 			GameConstant.OpponentCarProperties.SynchronizeProperties(GameConstant.GameLevel);
 
-            CC.boost = 1.0f * GameConstant.OpponentCarProperties.Boost;
-            CC.brakeTorque = 1.0f * GameConstant.OpponentCarProperties.Brake;
-            CC.topSpeed = 1.0f * GameConstant.OpponentCarProperties.TopSpeed;
-            CC.engineTorque = 1.0f * GameConstant.OpponentCarProperties.EngineTorque;
+            CC.boost = GameConstant.OpponentCarProperties.Boost;
+            CC.brakeTorque = GameConstant.OpponentCarProperties.Brake;
+            CC.topSpeed = GameConstant.OpponentCarProperties.TopSpeed;
+            CC.engineTorque = GameConstant.OpponentCarProperties.EngineTorque;
 			
        }
 

@@ -17,9 +17,9 @@ namespace UnityEngine
 		/// <summary>
 		/// Copies a game object with new components of the same types.
 		/// </summary>
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject source = (GameObject)original;
+			GameObject source = original as GameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			foreach (Component component in source.GetComponents<Component>().Where(c => !(c is Transform)))
 			{
@@ -27,7 +27,7 @@ namespace UnityEngine
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return copy;
+			return copy as T;
 		}
 
 		public static void Destroy(Object obj)
