@@ -140,7 +140,7 @@ public class GameConstant : MonoBehaviour
 			EngineTorque = 1600;
 			Brake = 2000;
 			Boost = 100;
-			IsNitrous = false; ;
+			IsNitrous = false;
 			TopSpeed = 150;
 		}
 

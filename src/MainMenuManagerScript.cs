@@ -16,7 +16,6 @@ public class MainMenuManagerScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-        Animation _SoundManager = GetComponent<Animation>();
         // Resets the car choice to the first entry on every main menu start. PalyerVehicles uses
         // it as an array index.
         GameConstant.CarMaterial = 0;

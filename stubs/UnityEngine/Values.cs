@@ -229,10 +229,6 @@ namespace UnityEngine
 	{
 	}
 
-	public class Animation : Behaviour
-	{
-	}
-
 	public class Shader : Object
 	{
 		public static Shader Find(string name)
